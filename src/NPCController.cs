@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class NPCController : MonoBehaviour 
+{
+	public void Death ()
+	{
+		transform.tag = "Untagged";
+	}
+}
