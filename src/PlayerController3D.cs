@@ -79,7 +79,6 @@ public class PlayerController3D : MonoBehaviour
 		if (waving == true) 
 		{
 			transform.FindChild ("Body").GetComponent<SpriteRenderer> ().sprite = waveSprite;
-			// playOnce is never reset, so the spin clip plays only on the first wave.
 			if (playOnce == true) 
 			{
 				AudioSource.PlayClipAtPoint (spin, transform.position);
@@ -89,6 +88,7 @@ public class PlayerController3D : MonoBehaviour
 		else
 		{
 			transform.FindChild ("Body").GetComponent<SpriteRenderer> ().sprite = idleSprite;
+			playOnce = true;
 		}
 
 		Debug.DrawRay (transform.FindChild ("Head").transform.position, playerHolder.forward * viewDistance, Color.white);
