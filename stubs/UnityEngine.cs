@@ -1,7 +1,4 @@
 // A plain stand-in for the Unity engine: only the members that src/ and the start call.
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using Vector3 = System.Numerics.Vector3;
 
 namespace UnityEngine
@@ -40,7 +37,7 @@ namespace UnityEngine
 		public Transform parent;
 		public Vector3 localPosition;
 		public Transform(string name, Transform parent = null) { this.name = name; this.parent = parent; transform = this; all.Add(this); }
-		public Vector3 position { get => (parent?.position ?? Vector3.Zero) + localPosition; set => localPosition = value - (parent?.position ?? Vector3.Zero); }
+		public Vector3 position { get => (parent?.position ?? Vector3.Zero) + localPosition; set => localPosition += value - position; }
 		public Vector3 right => Vector3.UnitX;
 		public Vector3 forward => Vector3.UnitZ;
 		public Transform FindChild(string name) => all.First(child => child.parent == this && child.name == name);
