@@ -1,5 +1,4 @@
 // The start, a stand-in for Unity's part: builds the scene, calls Start, then Update once a typed line.
-using System;
 using System.Reflection;
 using UnityEngine;
 
@@ -14,6 +13,7 @@ var npc = new Transform("NPC") { tag = "NPC" };
 npc.AddComponent<Animator>();
 npc.AddComponent<NPCController>();
 new Transform("Collider", npc).AddComponent<Collider>().transform.localPosition = new(0, 1, 3);
+new Transform("Wall").AddComponent<Collider>().transform.localPosition = new(-1, 1, 3);
 controller.viewDistance = 5;
 foreach (var (field, value) in new (string, object)[] { ("moveSpeed", 1f), ("playerHolder", holder), ("hitClip", new AudioClip { name = "hit" }), ("spin", new AudioClip { name = "spin" }), ("waveSprite", new Sprite { name = "wave" }), ("idleSprite", new Sprite { name = "idle" }) })
 	typeof(PlayerController3D).GetField(field, flags).SetValue(controller, value);

@@ -102,10 +102,10 @@ public class PlayerController3D : MonoBehaviour
 		Physics.Raycast(transform.FindChild ("Head").transform.position, playerHolder.forward, out hit, viewDistance);
 		if (hit.collider != null) 
 		{
-			Debug.Log (hit.collider.transform.parent.name);
+			Debug.Log (hit.collider.transform.parent?.name);
 			// Tag, Animator and NPCController are read from the collider's parent, so NPC
 			// colliders must sit on a child object.
-			if (hit.collider.transform.parent.tag == "NPC")
+			if (hit.collider.transform.parent?.tag == "NPC")
 			{
 				AudioSource.PlayClipAtPoint (hitClip, transform.position);
 				hit.collider.transform.parent.GetComponent <Animator>().SetTrigger ("fall backward");
